@@ -13,8 +13,8 @@ namespace SimilarityMatrixFilter
          Version = "1.0",
          ConfigurationType = typeof(SimilarityMatrixFilterConfiguration)
      )]
-    [IOSpec(IOSpecType.INPUT, "SimilarityMatrix", typeof(TLSimilarityMatrix))]
-    [IOSpec(IOSpecType.OUTPUT, "FilteredMatrix", typeof(TLSimilarityMatrix))]
+    [IOSpec(IOSpecType.Input, "SimilarityMatrix", typeof(TLSimilarityMatrix))]
+    [IOSpec(IOSpecType.Output, "FilteredMatrix", typeof(TLSimilarityMatrix))]
     [Tag("Filters")]
     [Tag("Postprocessors")]
     public class SimilarityMatrixFilterComponent : BaseComponent
