@@ -2,7 +2,6 @@ using System;
 using System.IO.Abstractions;
 using System.Linq;
 using System.ComponentModel;
-using TraceLabSDK.Designer;
 using TraceLabSDK.Component.Config;
 using Common;
 
