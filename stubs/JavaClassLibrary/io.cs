@@ -20,5 +20,7 @@ namespace java.io
     public class FileNotFoundException : global::System.Exception
     {
         public FileNotFoundException(string message) : base(message) { }
+
+        public override string ToString() { return GetType().FullName + ": " + Message; }
     }
 }
