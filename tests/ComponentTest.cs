@@ -5,6 +5,8 @@ using TraceLabSDK;
 using TraceLabSDK.Types;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>A folder of its own for each test, and the host's part: workspace, Compute, outputs.</summary>
