@@ -74,7 +74,7 @@ namespace Example
                 .Select(Assembly.LoadFrom)
                 .Where(assembly => assembly.GetReferencedAssemblies().Any(r => r.Name == "TraceLabSDK"))
                 .SelectMany(assembly => assembly.GetTypes())
-                .FirstOrDefault(t => t.GetCustomAttribute<ComponentAttribute>() != null && t.GetCustomAttribute<ComponentAttribute>().Name == name);
+                .FirstOrDefault(t => t.GetCustomAttributes<ComponentAttribute>().Any(c => c.Name == name));
         }
 
         /// <summary>Sets a property of that name, or calls a set&lt;name&gt; method, with the text turned into its type.</summary>

@@ -28,10 +28,10 @@ namespace Tests
                     if (form == null) return;
                     if (++ticks > 200) { form.Close(); return; }
                     var controls = Descendants(form).ToList();
-                    Button Press(string text) => controls.OfType<Button>().Single(b => b.Text == text);
+                    Button ButtonNamed(string text) => controls.OfType<Button>().Single(b => b.Text == text);
                     seen.Add(controls.OfType<Label>().Single().Text);
-                    var next = Press("Next");
-                    var button = next.Enabled ? next : wentBack ? Press(answer) : Press("Back");
+                    var next = ButtonNamed("Next");
+                    var button = next.Enabled ? next : wentBack ? ButtonNamed(answer) : ButtonNamed("Back");
                     wentBack |= button.Text == "Back";
                     button.PerformClick();
                 };

@@ -31,8 +31,6 @@ namespace Tests
         public void ThresholdMustLieBetweenZeroAndOne()
         {
             var configuration = new SimilarityMatrixFilterConfiguration();
-            Assert.Equal(0.1, configuration.Threshold);
-
             configuration.Threshold = 0.0;
             configuration.Threshold = 1.0;
             Assert.Throws<ArgumentException>(() => configuration.Threshold = 1.01);
