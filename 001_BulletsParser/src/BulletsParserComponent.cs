@@ -136,10 +136,13 @@ namespace BulletsParser
                 else
                 {
                     // A line whose bullet matches neither expected value is treated as a
-                    // continuation and appended without a separator to the last item; if it comes
-                    // before any item, the list is empty and indexing throws.
+                    // continuation and appended without a separator to the last item; text before
+                    // any item, once it is not blank, becomes an item of its own.
                     constructedLine += line;
-                    list[list.Count - 1] = constructedLine;
+                    if (list.Count > 0)
+                        list[list.Count - 1] = constructedLine;
+                    else if (constructedLine.Length > 0)
+                        list.Add(constructedLine);
                 }
             }
 
