@@ -10,11 +10,11 @@ namespace Tests
         public void ComputeGivesEachHeadingWithItsSection()
         {
             var component = new HeadingSectionSplitterComponent(Log);
-            component.Configuration.Artifacts = new FilePath(Input("Introduction\nThis paragraph introduces the policy.\nScope\nAll staff and all contractors.\n"));
+            component.Configuration.Artifacts = new FilePath(Input("The preface comes before any heading.\nIntroduction\nThis paragraph introduces the policy.\nScope\nAll staff and all contractors.\n"));
             component.Configuration.OutputDirectory = new DirectoryPath(Dir + "/out");
 
             AssertArtifacts(Run(component, "outputName"), "S", 1,
-                "Introduction\nThis paragraph introduces the policy.", "Scope\nAll staff and all contractors.");
+                "\nThe preface comes before any heading.\nIntroduction\nThis paragraph introduces the policy.", "Scope\nAll staff and all contractors.");
         }
 
         [Fact]
@@ -22,7 +22,7 @@ namespace Tests
         {
             string four = "abcd", twentyFour = new string('x', 24), twentyFive = new string('y', 25);
 
-            var items = new HeadingSectionSplitterComponent(Log).GetItems(new[] { "Intro", four, twentyFour, twentyFive });
+            var items = new HeadingSectionSplitterComponent(Log).GetItems(new[] { "", "Intro", four, twentyFour, twentyFive });
 
             Assert.Equal(new[] { "Intro\n" + four, twentyFour + "\n" + twentyFive }, items);
         }

@@ -78,12 +78,13 @@ namespace HeadingSectionSplitter
                 if(line.Length < MAX_LENGTH && line.Length > MIN_LENGTH)
                 {
                     // The first heading must not flush the text gathered before it, so lines
-                    // before any heading stay in the first item.
+                    // before any heading stay in the first item, ahead of the heading, unless they
+                    // are all blank.
                     if (counter > 0)
                     {
                         newLines.Add(item);
                     }
-                    item = "";
+                    item = counter > 0 || string.IsNullOrWhiteSpace(item) ? "" : item + "\n";
                     item += line;
                     counter += 1;
                 }
