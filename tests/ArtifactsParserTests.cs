@@ -12,7 +12,7 @@ namespace Tests
         public void ComputeMakesOneArtifactPerSentence()
         {
             var component = new ArtifactsParserComponent(Log);
-            component.Configuration.ArtifactsFile = new FilePath(Input("Staff may read. May they write?  No!"));
+            component.Configuration.ArtifactsFile = new FilePath(Input("Staff may read. May they write?  No!\n"));
             component.Configuration.OutputDirectory = new DirectoryPath(Dir + "/out");
             component.Configuration.ParsingStrategy = ParsingStrategyType.Sentences;
 
