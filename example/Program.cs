@@ -6,6 +6,7 @@ using System.Reflection;
 using TraceLabSDK;
 using TraceLabSDK.Component.Config;
 using TraceLabSDK.Types;
+using TraceLabSDK.Types.Generics.Collections;
 
 namespace Example
 {
@@ -138,6 +139,13 @@ namespace Example
                 foreach (var link in ((TLSimilarityMatrix)value).AllLinks)
                 {
                     Console.WriteLine("{0}\t{1}\t{2}", link.SourceArtifactId, link.TargetArtifactId, link.Score.ToString(CultureInfo.InvariantCulture));
+                }
+            }
+            else if (value is StringList)
+            {
+                foreach (string text in (StringList)value)
+                {
+                    Console.WriteLine(text);
                 }
             }
             else

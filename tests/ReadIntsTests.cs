@@ -1,4 +1,6 @@
 using components;
+using TraceLabSDK;
+using TraceLabSDK.Types.Generics.Collections;
 using Xunit;
 
 namespace Tests
@@ -11,18 +13,18 @@ namespace Tests
             var component = new ReadInts(Log);
             ((Config)component.Configuration).setInputFile(Input("4 8\n15 x 16"));
 
-            var contents = Assert.IsAssignableFrom<System.Collections.IEnumerable>(Run(component, "Contents"));
+            var contents = Assert.IsType<StringList>(Run(component, "Contents"));
 
-            Assert.Equal(new object[] { 4, 8, 15 }, contents);
+            Assert.Equal(new[] { "4", "8", "15" }, contents);
         }
 
         [Fact]
-        public void AMissingFileStoresNothing()
+        public void AMissingFileFailsTheRun()
         {
             var component = new ReadInts(Log);
             ((Config)component.Configuration).setInputFile(Dir + "/missing.txt");
 
-            Assert.Null(Run(component, "Contents"));
+            Assert.Throws<ComponentException>(() => Run(component, "Contents"));
         }
     }
 }

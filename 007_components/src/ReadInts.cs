@@ -48,7 +48,7 @@ namespace components
 			try
 			{
 				// Throws FileNotFoundException when no file was configured or the path does not
-				// exist; the catch below handles that, and nothing is stored.
+				// exist; the catch below fails the run with it, and nothing is stored.
 				Scanner scanner = new Scanner(new File(inputFile));
 				ArrayList list = new ArrayList();
 				// Stops at the first token that is not an int, so a value after any non-numeric
@@ -57,13 +57,21 @@ namespace components
 				{
 					list.add(Integer.valueOf(scanner.nextInt()));
 				}
+				scanner.close();
+				// Contents is declared a StringList, so the integers are stored as text.
+				StringList contents = new StringList();
+				foreach (object value in list)
+				{
+					contents.Add(value.ToString());
+				}
 				
 				base.Logger.Info(list);
-				base.Workspace.Store("Contents", list);
+				base.Workspace.Store("Contents", contents);
 			}
 			catch (FileNotFoundException ex)
 			{
 				java.lang.System.@out.println(ex);
+				throw new ComponentException(ex.Message);
 			}
 			
 		}

@@ -4,9 +4,10 @@ using java.io;
 
 namespace java.util
 {
-    /// <summary>Reads a file as whitespace-separated tokens.</summary>
+    /// <summary>Reads a file as whitespace-separated tokens; the file stays open until close().</summary>
     public class Scanner
     {
+        private readonly global::System.IO.StreamReader reader;
         private readonly string[] tokens;
         private int next;
 
@@ -17,7 +18,8 @@ namespace java.util
                 throw new FileNotFoundException(source.Path + " (No such file)");
             }
 
-            tokens = global::System.IO.File.ReadAllText(source.Path).Split((char[])null, global::System.StringSplitOptions.RemoveEmptyEntries);
+            reader = new global::System.IO.StreamReader(source.Path);
+            tokens = reader.ReadToEnd().Split((char[])null, global::System.StringSplitOptions.RemoveEmptyEntries);
         }
 
         public bool hasNextInt()
@@ -27,6 +29,8 @@ namespace java.util
         }
 
         public int nextInt() { return int.Parse(tokens[next++], NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture); }
+
+        public void close() { reader.Dispose(); }
     }
 
     public class ArrayList : global::System.Collections.Generic.List<object>
