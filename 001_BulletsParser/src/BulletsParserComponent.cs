@@ -33,7 +33,7 @@ namespace BulletsParser
         public override void Compute()
         {
             int count = 0;
-            TLArtifactsCollection outProj = new TLArtifactsCollection();
+            TLArtifactsCollection outputArtifacts = new TLArtifactsCollection();
             string delimiter = this.Configuration.Delimiter;
             BulletType bullet1 = Configuration.BulletTypeLevel1;
             BulletType bullet2 = Configuration.BulletTypeLevel2;
@@ -44,8 +44,8 @@ namespace BulletsParser
             // complete list.
             foreach (string item in GetItems(File.ReadLines(path), bullet1, bullet2, delimiter))
             {
-                outProj.Add(new TLArtifact(Convert.ToString(count), item));
-                this.Workspace.Store("outputName", outProj);
+                outputArtifacts.Add(new TLArtifact(Convert.ToString(count), item));
+                this.Workspace.Store("outputName", outputArtifacts);
                 // Files are named by position, so item 0 goes to S0.txt and an existing file of
                 // that name is replaced.
                 String fileName = outputPath + "\\" + "S" + count + ".txt";
@@ -98,7 +98,7 @@ namespace BulletsParser
             string constructedLine = "";
             string previousLine = "";
             var list = new List<string>();
-            string[] temp = level2Values;
+            string[] remainingLevel2Values = level2Values;
 
 
             foreach (string line in lines)
@@ -111,25 +111,23 @@ namespace BulletsParser
                 // A line counts as a new level-1 item only when its bullet equals the next
                 // expected value; each match drops that value, so bullets must appear in sequence
                 // with no gaps or repeats.
-                if (level1Values.Length > 0 && (bulletNumber == Convert.ToString(level1Values[0])))
+                if (level1Values.Length > 0 && bulletNumber == level1Values[0])
                 {
                     // Restarting the level-2 sequence here means sub-item numbering begins again
                     // under every new parent.
-                    temp = level2Values;
+                    remainingLevel2Values = level2Values;
                     level1Values = level1Values.Slice(1, level1Values.Length).ToArray();
-                    constructedLine = "";
-                    constructedLine = constructedLine = line;
+                    constructedLine = line;
                     previousLine = constructedLine;
                     list.Add(constructedLine);
 
                 }
-                else if (temp.Length > 0 && bulletNumber == Convert.ToString(temp[0]))
+                else if (remainingLevel2Values.Length > 0 && bulletNumber == remainingLevel2Values[0])
                 {
-                    temp = temp.Slice(1, temp.Length).ToArray();
-                    constructedLine = "";
+                    remainingLevel2Values = remainingLevel2Values.Slice(1, remainingLevel2Values.Length).ToArray();
                     // Sub-items carry the parent's text: with parent "1.Intro" and line "a.Scope",
                     // the item becomes "1.Intro\na.Scope".
-                    constructedLine = previousLine + "\n" + constructedLine + line;
+                    constructedLine = previousLine + "\n" + line;
                     list.Add(constructedLine);
 
                 }
