@@ -74,12 +74,12 @@ namespace CombinedPolicyParser
         {
             var i = 0;
             var outputArtifacts = new TLArtifactsCollection();
-			string @input = Configuration.Artifacts.Absolute;
+			string input = Configuration.Artifacts.Absolute;
             string directory = Configuration.OutputDirectory.Absolute;
 
             // File.ReadLines streams the input lazily, so the file stays open while the items are
             // enumerated and written out.
-            foreach (var item in GetItems(File.ReadLines(@input)))
+            foreach (var item in GetItems(File.ReadLines(input)))
             {
                 // Incremented before use so artifact IDs and file numbers start at 1, not 0.
                 i++;
@@ -109,10 +109,7 @@ namespace CombinedPolicyParser
                 
 				case ParseOptions.BulletedList:
                     var bullet_component = new BulletsParserComponent(Logger);
-					BulletType ltype1 = Configuration.BulletTypeLevel1;
-					BulletType ltype2 = Configuration.BulletTypeLevel2;
-                    var matchString = Configuration.Delimiter;
-					return bullet_component.GetItems(lines, ltype1, ltype2, matchString);
+					return bullet_component.GetItems(lines, Configuration.BulletTypeLevel1, Configuration.BulletTypeLevel2, Configuration.Delimiter);
                 
                 case ParseOptions.Sentence:
                     var sentence_component = new SentenceParserComponent(Logger);
