@@ -33,7 +33,7 @@ namespace HeadingSectionSplitter
 
 
 
-        public HeadingSectionSplitterConfiguration Configuration
+        public new HeadingSectionSplitterConfiguration Configuration
         {
             get { return base.Configuration as HeadingSectionSplitterConfiguration; }
             set { base.Configuration = value; }
@@ -46,7 +46,7 @@ namespace HeadingSectionSplitter
             string pathArtifact = Configuration.Artifacts.Absolute;
             string directory = Configuration.OutputDirectory.Absolute;
 
-            foreach (var item in (GetItems(fileSystem.File.ReadAllLines(pathArtifact))))
+            foreach (var item in GetItems(fileSystem.File.ReadAllLines(pathArtifact)))
             {
                 // Numbering starts at 1 and is shared by the artifact ID and the file name, so
                 // section 3 becomes artifact "3" and file S3.txt.
