@@ -49,7 +49,7 @@ namespace SentenceParser
         /// <value>
         /// The strongly typed configuration object.
         /// </value>
-        public SentenceParserConfiguration Configuration 
+        public new SentenceParserConfiguration Configuration 
         { 
             // The as cast yields null if the base configuration is any other type.
             get { return base.Configuration as SentenceParserConfiguration; }
@@ -78,13 +78,13 @@ namespace SentenceParser
             // Every period splits, so "3.5 kg." gives "3", "5 kg" and an empty trailing item.
             // Blank pieces are dropped below before numbering, so identifiers run 1, 2, 3 with no
             // gaps.
-            string[] output = fileSystem.File.ReadAllText(artifactLocation).Split('.');
+            string[] sentences = fileSystem.File.ReadAllText(artifactLocation).Split('.');
 
             TLArtifactsCollection outputNameCollection = new TLArtifactsCollection();
 
             // Creates an identifier and new artifact instance for each valid sentence and
             // adds it to the collection.
-            output.Where(sentence => !string.IsNullOrWhiteSpace(sentence))
+            sentences.Where(sentence => !string.IsNullOrWhiteSpace(sentence))
                 .Select(sentence => sentence.Trim() + ".")
                 .Select((sentence, i) => new TLArtifact((i + 1).ToString(), sentence))
                 .ToList().ForEach(outputNameCollection.Add);
@@ -112,10 +112,9 @@ namespace SentenceParser
             result.Add(string.Empty);
             foreach (string line in lines)
             {
-                string s = line;
-                for (int i = 0; i < s.Length; i++)
+                for (int i = 0; i < line.Length; i++)
                 {
-                    if (s[i] == '.')
+                    if (line[i] == '.')
                     {
                         result.Add(string.Empty);
                     }
@@ -123,7 +122,7 @@ namespace SentenceParser
                     {
                         // Text is appended to the latest item, and lines are not joined by any
                         // separator, so "ab" followed by "c.d" gives "abc" and "d".
-                        result[result.Count - 1] += s[i].ToString();
+                        result[result.Count - 1] += line[i].ToString();
                     }
                 }
             }
