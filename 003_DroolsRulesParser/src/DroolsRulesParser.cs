@@ -40,7 +40,7 @@ namespace DroolsRulesParser
 
             // ReadLines streams the file lazily, so it stays open until GetItems finishes
             // enumerating it.
-            var artifactsContent = GetItems(System.IO.File.ReadLines(artifactsFile));
+            var artifactsContent = GetItems(File.ReadLines(artifactsFile));
 
             foreach (string artifact in artifactsContent)
             {
@@ -53,7 +53,7 @@ namespace DroolsRulesParser
                 // The path is joined with a backslash, so it assumes a Windows path layout; an
                 // existing file with the same name is overwritten.
                 string writePath = outputDir + @"\Rule" + id + ".txt";
-                System.IO.File.WriteAllText(writePath, artifact);
+                File.WriteAllText(writePath, artifact);
 
             }
 
@@ -94,7 +94,7 @@ namespace DroolsRulesParser
                     if (counter > 0)
                     {
                         //keep adding the last found raw content lines to the rule object's rawContent
-                        rules[(rules.Count - 1)].AddContent(rawContentLines);
+                        rules[rules.Count - 1].AddContent(rawContentLines);
                     }
 
                     //store the rule object's name
@@ -124,7 +124,7 @@ namespace DroolsRulesParser
             {
                 // The loop ends without a following header, so the last rule's lines are attached
                 // once here; with no rule found, nothing is attached and the output is empty.
-                rules[(rules.Count - 1)].AddContent(rawContentLines);//for the last rule, the for-loop stops, so add content, but only 1x
+                rules[rules.Count - 1].AddContent(rawContentLines);//for the last rule, the for-loop stops, so add content, but only 1x
             }
 
             Console.WriteLine("\nRules found:");
@@ -208,17 +208,17 @@ namespace DroolsRulesParser
         public void AddContent(List<string> lines)
         {
 
-            List<string> tempList = new List<string>() { };
+            List<string> items = new List<string>() { };
 
             //add each raw line for this rule
             foreach (string line in lines)
             {
 
                 //break down raw line(content) into items here
-                string[] tempStringArray = line.Split(new char[] { '{', '}', '&', '!', '*', '\r', '=', ':', '\n', ' ', '.', ',', '+', '(', ')', '$', ';', '"' });
+                string[] lineItems = line.Split(new char[] { '{', '}', '&', '!', '*', '\r', '=', ':', '\n', ' ', '.', ',', '+', '(', ')', '$', ';', '"' });
 
 
-                foreach (string item in tempStringArray)
+                foreach (string item in lineItems)
                 {
                     // Split leaves empty strings between adjacent delimiters, such as "( " or a
                     // leading space; they are dropped here.
@@ -226,7 +226,7 @@ namespace DroolsRulesParser
                     {
 
 
-                        tempList.Add(item);
+                        items.Add(item);
                         // Appends with a trailing separator, so two items "when" and "then" give
                         // "when, then, ". The field starts null, and concatenation treats null as
                         // empty.
@@ -240,7 +240,7 @@ namespace DroolsRulesParser
 
             // Replaces, not extends, the parsed list, while the string above keeps growing; if
             // this were called twice for one rule the two would differ.
-            parsedContent = tempList;
+            parsedContent = items;
 
         }
 
